@@ -79,14 +79,14 @@ namespace TORVITRO
 
 		public static bool Exclude(object source, object left, object right)
 		{
-			// True only when source is below left and above right at the same time. Unlisted types
-			// give true.
-			if (source is int) return source != null && (int)source < (int)left && (int)source > (int)right;
-			if (source is long) return source != null && (long)source < (long)left && (long)source > (long)right;
-			if (source is float) return source != null && (float)source < (float)left && (float)source > (float)right;
-			if (source is double) return source != null && (double)source < (double)left && (double)source > (double)right;
-			if (source is decimal) return source != null && (decimal)source < (decimal)left && (decimal)source > (decimal)right;
-			if (source is DateTime) return source != null && (DateTime)source < (DateTime)left && (DateTime)source > (DateTime)right;
+			// True when source is below left or above right, the complement of Between. Unlisted
+			// types give true.
+			if (source is int) return source != null && ((int)source < (int)left || (int)source > (int)right);
+			if (source is long) return source != null && ((long)source < (long)left || (long)source > (long)right);
+			if (source is float) return source != null && ((float)source < (float)left || (float)source > (float)right);
+			if (source is double) return source != null && ((double)source < (double)left || (double)source > (double)right);
+			if (source is decimal) return source != null && ((decimal)source < (decimal)left || (decimal)source > (decimal)right);
+			if (source is DateTime) return source != null && ((DateTime)source < (DateTime)left || (DateTime)source > (DateTime)right);
 			return true;
 		}
 
@@ -153,8 +153,8 @@ namespace TORVITRO
 		{
 			string val = value;
 			// This checks the culture's currency decimal separator, not the number one, and swaps
-			// the other mark for it. With "," as separator, "1.5" becomes "1,5". Float then
-			// rewrites dots to commas again.
+			// the other mark for it. With "," as separator, "1.5" becomes "1,5"; with ".", "1,5"
+			// becomes "1.5".
 			if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator == ",")
 				val = value.ToString().Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
 			if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator == ".")
@@ -722,10 +722,10 @@ namespace TORVITRO
 
 		public static float Float(object value)
 		{
-			// A string has every "." turned into "," before Convert.ToSingle parses it with the
-			// current culture, so "1.5" is read as "1,5". The three-argument overload skips this
+			// A string has every "." turned into the current culture's decimal separator before
+			// Convert.ToSingle parses it with that culture. The three-argument overload skips this
 			// rewrite and parses with the culture it is given.
-			if (value is string) value = (value as string).Replace(".", ",");            
+			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);            
 			if (value == null) return (float)0;
 			if (value is float) return ((float)value);
 			try
@@ -739,7 +739,7 @@ namespace TORVITRO
 		}
 		public static float Float(object value, float defaultValue)
 		{
-			if (value is string) value = (value as string).Replace(".", ",");
+			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (value == null) return defaultValue;
 			if (value is float) return ((float)value);
 			try
@@ -768,9 +768,9 @@ namespace TORVITRO
 		
 		public static double Double(object value)
 		{
-			// Same dot-to-comma rewrite as Float, done before the null check. Null is not a string
+			// Same decimal separator rewrite as Float, done before the null check. Null is not a string
 			// and falls through to return 0.
-			if (value is string) value = (value as string).Replace(".", ",");
+			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (value == null) return 0;
 			if (value is double) return ((double)value);
 			try
@@ -785,7 +785,7 @@ namespace TORVITRO
 		public static double Double(object value, double defaultValue)
 		{
 
-			if (value is string) value = (value as string).Replace(".", ",");
+			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (value == null) return defaultValue;
 			if (value is double) return ((double)value);
 			try
@@ -800,8 +800,8 @@ namespace TORVITRO
 		
 		public static decimal Decimal(object value)
 		{
-			// Same dot-to-comma rewrite as Float before parsing with the current culture.
-			if (value is string) value = (value as string).Replace(".", ",");
+			// Same decimal separator rewrite as Float before parsing with the current culture.
+			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (value == null) return 0;
 			if (value is decimal) return ((decimal)value);
 			try
@@ -815,7 +815,7 @@ namespace TORVITRO
 		}
 		public static decimal Decimal(object value, decimal defaultValue)
 		{
-			if (value is string) value = (value as string).Replace(".", ",");
+			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (value == null) return defaultValue;
 			if (value is decimal) return ((decimal)value);
 			try

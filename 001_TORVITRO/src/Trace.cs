@@ -41,30 +41,37 @@ namespace TORVITRO
 
 		public static void Line(object value)
 		{
+			All.Trace(value);
         }
 
 		public static void Line(IList value)
 		{
+			All.Trace(value);
 		}
 
 		public static void LineFeed(IList value)
 		{
+			All.TraceLN(value);
 		}
 
 		public static void Array(object values)
 		{
+			All.TraceNotLN(values);
 		}
 
 		public static void Line(params object[] values)
 		{
+			All.Trace(values);
         }
 
 		public static void If(bool condition, object value)
 		{
+			All.TraceIf(condition, value);
         }
 
 		public static void If(bool condition, params object[] values)
 		{
+			All.TraceIf(condition, values);
         }
     }
 }

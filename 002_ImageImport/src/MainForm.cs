@@ -4,6 +4,7 @@ using TORVITRO;
 using TORVITRO.Xml;
 using TORVITRO.Drawing;
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 namespace ImageImport
 {
@@ -368,7 +369,7 @@ namespace ImageImport
 					// brightness of 0.8, deep is -2.5, so brightness 0.4 gives Z -1.0. This
 					// assumes at least one sample has nonzero brightness.
 					deep/=max;
-					try { max=float.Parse(txtPass.Text); } catch { max=-float.Parse(txtDeep.Text); }
+					try { max=float.Parse(txtPass.Text); } catch { max=float.Parse(txtDeep.Text); }
 					TORVITRO.File.WriteASCII(fd.FileName,sb.ToString());
 					Bitmap modify=(Bitmap)clone.Clone();
 					picture.Image=modify;
@@ -507,8 +508,8 @@ namespace ImageImport
 								d*=deep;
 								if(d<pass) { finish=false; d=pass; }
 								if(y==0)
-									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+"\r\n");
-								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+" Z"+Z(d)+"\r\n");
+									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+"\r\n");
+								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+" Z"+Z(d)+"\r\n");
 							}
 						} else {
 							finish=true;
@@ -518,8 +519,8 @@ namespace ImageImport
 								d*=deep;
 								if(d<pass) { finish=false; d=pass; }
 								if(y==clone.Height-1)
-									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+"\r\n");
-								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+" Z"+Z(d)+"\r\n");
+									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+"\r\n");
+								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+" Z"+Z(d)+"\r\n");
 							}
 						}
 						pass-=max;
@@ -538,8 +539,8 @@ namespace ImageImport
 								d*=deep;
 								if(d<pass) { finish=false; d=pass; }
 								if(y==clone.Height-1)
-									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+"\r\n");
-								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+" Z"+Z(d)+"\r\n");
+									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+"\r\n");
+								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+" Z"+Z(d)+"\r\n");
 							}
 						} else {
 							finish=true;
@@ -549,8 +550,8 @@ namespace ImageImport
 								d*=deep;
 								if(d<pass) { finish=false; d=pass; }
 								if(y==0)
-									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+"\r\n");
-								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+Y(x)+" Y"+X(y)+" Z"+Z(d)+"\r\n");
+									sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+"\r\n");
+								sb.Append(Line+"F"+txtFeed.Text+" G1 X"+X(x)+" Y"+Y(y)+" Z"+Z(d)+"\r\n");
 							}
 						}
 						pass-=max;

@@ -64,6 +64,8 @@ namespace TORVITRO.Drawing
 			try
 			{
 				color = System.Drawing.Color.FromName(_text);
+				// FromName never throws: a name that is no known colour goes on to the branches below.
+				if (!color.IsKnownColor) throw new ArgumentException(_text);
 			}
 			catch
 			{

@@ -30,6 +30,8 @@ namespace TORVITRO.Xml
                 // Bounds are applied only in Normal state.
                 if (f.WindowState == FormWindowState.Normal)
 				{
+					// A saved position wins over StartPosition, which Mono applies after Load.
+					if (n.Exists("Left")) f.StartPosition = FormStartPosition.Manual;
 					control.Left = n["Left"].GetInt(control.Left);
 					control.Top = n["Top"].GetInt(control.Top);
 					control.Width = n["Width"].GetInt(control.Width);

@@ -433,21 +433,21 @@ namespace TORVITRO.Xml
 			{
 				n.Name = name;
 				elements.Add(n);
-				type = XmlNodeType.Element;
+				n.type = XmlNodeType.Element;
 			}
 			return n;
 		}
 		/// <summary> Get or create a node in the current XmlNode element collection.</summary>
 		public XmlNode Get(string localName, string prefix)
 		{
-			// A missing element comes back as a detached node of type None. It is named and
-			// attached here, and this node is marked as an Element.
+			// A missing element comes back as a detached node of type None. It is named, attached
+			// and marked as an Element here.
 			XmlNode n = elements[localName,prefix];
 			if(n.type == XmlNodeType.None)
 			{
 				n.Name = prefix + ":" + localName;
 				elements.Add(n);
-				type = XmlNodeType.Element;
+				n.type = XmlNodeType.Element;
 			}
 			return n;
 		}

@@ -56,9 +56,8 @@ namespace TORVITRO.Xml
 					if(n.Name == name) return n;
 				}   
 				// The create flag applies only to elements; attributes are always created.
-				// Add(name) gives a node of type None.
 				if(this == parent.Attributes) return Add(name, XmlNodeType.Attribute);
-				else if(create) return Add(name);
+				else if(create) return Add(name, XmlNodeType.Element);
 				else return new XmlNode();
 			}
 		}
