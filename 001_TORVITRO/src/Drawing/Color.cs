@@ -126,7 +126,7 @@ namespace TORVITRO.Drawing
 			Bitmap bmp = new Bitmap(bitmap);
 			for (int Y = 0; Y < bmp.Height; Y++)
 				for (int X = 0; X < bmp.Width; X++)
-					if (bmp.GetPixel(X, Y) == source) bmp.SetPixel(X, Y, destination);
+					if (bmp.GetPixel(X, Y).ToArgb() == source.ToArgb()) bmp.SetPixel(X, Y, destination);
 			return bmp;
 		}
 
