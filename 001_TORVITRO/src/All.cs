@@ -768,8 +768,8 @@ namespace TORVITRO
 		
 		public static double Double(object value)
 		{
-			// Same decimal separator rewrite as Float, done before the null check. Null is not a string
-			// and falls through to return 0.
+			// Same decimal separator rewrite as Float, done before the null check. Null is not a
+			// string and falls through to return 0.
 			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (value == null) return 0;
 			if (value is double) return ((double)value);
