@@ -218,6 +218,53 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RunMapsTheBrightestPixelToTheDepthWhereverTheStepFalls()
+		{
+			Setup.Fresh();
+			using (MainForm form = Ui.Start())
+			{
+				// 24 x 12 px is 6.35 x 3.175 mm. Gray 64 (brightness 64 / 255) but for the white
+				// column 23, which the step of 2 px (0.53 mm * 96 / 25.4 = 2.003) never reaches
+				// from x = 0, but which is x' = 0 in the mirrored scan.
+				Ui.Open(form, Setup.Image("column.png", 24, 12, (x, y) => x == 23 ? 255 : 64));
+				Ui.Enter(form, "txtPrecision", "0.53");
+				Get<TextBox>(form, "txtPass").Text = "5";
+				string[] lines = Ui.Run(form, "column.nc");
+				// Depth 2 over brightness 1: white cuts to -2, gray to -2 * 64 / 255 = -0.501961.
+				Assert.Equal(new[] {
+					"F500 G1 X0.000000 Y0.000000",
+					"F500 G1 X0.000000 Y0.000000 Z-2.000000",
+					"F500 G1 X0.529167 Y0.000000 Z-0.501961" }, lines.Skip(5).Take(3));
+				Assert.Equal(-2f, lines.Where(l => l.Contains(" Z")).Min(l => float.Parse(l.Substring(l.IndexOf(" Z") + 2), System.Globalization.CultureInfo.InvariantCulture)));
+			}
+		}
+
+		[Fact]
+		public void RunAdvancesOnePixelARowUnderAToolThinnerThanAPixel()
+		{
+			Setup.Fresh();
+			using (MainForm form = Ui.Start())
+			{
+				// 0.2 mm * 96 / 25.4 = 0.76 px truncates to 0 and becomes 1: one row for each of
+				// the 12 pixel rows. The last, at y = 11 px = 2.910417 mm, is a move and 24 points.
+				Ui.Open(form, Setup.Image("thin.png", 24, 12, (x, y) => 128));
+				Get<TextBox>(form, "txtDiameter").Text = "0.2";
+				Get<TextBox>(form, "txtPass").Text = "5";
+				Button run = Get<Button>(form, "btnRun");
+				string[] lines;
+				// Should the rows never advance, a click on Cancel ends the run after 10 s.
+				using (System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 10000 })
+				{
+					guard.Tick += (s, e) => { guard.Stop(); if (run.Text == "Cancel") run.PerformClick(); };
+					guard.Start();
+					lines = Ui.Run(form, "thin.nc");
+				}
+				Assert.Equal(12, lines.Count(l => l == "F500 G0 Z5"));
+				Assert.EndsWith(" Y2.910417", lines[lines.Length - 5 - 24]);
+			}
+		}
+
+		[Fact]
 		public void RunVerticalAndBothAddressTheSamePointsWithOffsets()
 		{
 			using (MainForm form = Inch30("columns.png", 204, "5"))

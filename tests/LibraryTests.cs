@@ -371,11 +371,16 @@ namespace Tests
 				TORVITRO.Timer.Wait(100);
 				Assert.InRange(Environment.TickCount - start, 100, 5000);
 				Assert.NotEqual(0, ticks);
-				ticks = 0;
-				Thread.Sleep(30);
-				TORVITRO.Timer.DoEvents();
-				Assert.NotEqual(0, ticks);
 			}
+			// A call posted to a window runs at the next DoEvents.
+			bool ran = false;
+			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+			{
+				Assert.NotEqual(IntPtr.Zero, form.Handle);
+				form.BeginInvoke((Action)(() => ran = true));
+				TORVITRO.Timer.DoEvents();
+			}
+			Assert.True(ran);
 		}
 
 		[Fact]

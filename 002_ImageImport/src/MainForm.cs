@@ -354,20 +354,23 @@ namespace ImageImport
 					float max=0;
 					int p=(int)precision;
 					// Rows are spaced by the sampling step unless a diameter is given. A 3 mm
-					// diameter at 96 dpi gives 11 pixels between rows.
+					// diameter at 96 dpi gives 11 pixels between rows. A diameter below one pixel
+					// is raised to 1 so the rows always advance.
 					int diameter=p;
 					if(txtDiameter.Text!=null && txtDiameter.Text!="") diameter=(int)dots(float.Parse(txtDiameter.Text));
+					if(diameter==0) diameter=1;
 					if(p==0) p=1;
-					for(int y=0; y<clone.Height;y+=p)
-						for(int x=0; x<clone.Width;x+=p) {
+					for(int y=0; y<clone.Height;y++)
+						for(int x=0; x<clone.Width;x++) {
 							float dp=clone.GetPixel(x,y).GetBrightness();
 							if(min>dp) min=dp;
 							if(max<dp) max=dp;
 						}
 					float deep=-float.Parse(txtDeep.Text);
-					// The brightest sample maps to the full depth. With a depth of 2 and a max
+					// The brightest pixel maps to the full depth, so no point that is cut goes
+					// deeper than the depth. With a depth of 2 and a max
 					// brightness of 0.8, deep is -2.5, so brightness 0.4 gives Z -1.0. This
-					// assumes at least one sample has nonzero brightness.
+					// assumes at least one pixel has nonzero brightness.
 					deep/=max;
 					try { max=float.Parse(txtPass.Text); } catch { max=float.Parse(txtDeep.Text); }
 					TORVITRO.File.WriteASCII(fd.FileName,sb.ToString());
