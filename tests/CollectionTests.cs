@@ -149,6 +149,67 @@ namespace Tests
 		}
 
 		[Fact]
+		public void KeyListAddsRepeatedKeysOnlyWhenAskedAndNeverOnAHandlerError()
+		{
+			KeyList list = new KeyList();
+			list.Add("a", 1, false);
+			list.Add("a", 2, false);
+			list.Add("a", 3, true);
+			list.AddRange(new object[] { "b", "b" }, true);
+			Assert.Equal(new object[] { "a", "a", "b" }, list.Keys);
+			Assert.Equal(new object[] { 1, 2, null }, list.Clone().Values);
+
+			list.SettingElement += (s, e) => { throw new InvalidOperationException("veto"); };
+			Assert.Throws<InvalidOperationException>(() => list["b"] = 4);
+			Assert.Equal(3, list.Count);
+
+			KeyStringList strings = new KeyStringList();
+			strings["k"] = "1";
+			strings.SetElement += (s, e) => { throw new InvalidOperationException("handler"); };
+			Assert.Throws<InvalidOperationException>(() => strings["k"] = "2");
+			Assert.Equal(new[] { "k" }, strings.Keys);
+			Assert.Equal("2", strings["k"]);
+		}
+
+		[Fact]
+		public void TypedIndexersPadUpToAnIndexPastTheEnd()
+		{
+			StringList strings = new StringList();
+			strings[2] = "c";
+			Assert.Equal(new object[] { "", "", "c" }, strings.ToArray());
+			ObjectList objects = new ObjectList();
+			objects[2] = "c";
+			Assert.Equal(new object[] { 0, 0, "c" }, objects.ToArray());
+			Int32List ints = new Int32List();
+			ints[2] = 7;
+			Assert.Equal(0, ints[1]);
+			Int64List longs = new Int64List();
+			longs[2] = 7L;
+			Assert.Equal(0L, longs[1]);
+			FloatList floats = new FloatList();
+			floats[2] = 7f;
+			Assert.Equal(0f, floats[1]);
+			DoubleList doubles = new DoubleList();
+			doubles[2] = 7.0;
+			Assert.Equal(0.0, doubles[1]);
+			DecimalList decimals = new DecimalList();
+			decimals[2] = 7m;
+			Assert.Equal(0m, decimals[1]);
+			DateTimeList dates = new DateTimeList();
+			dates[2] = new DateTime(2000, 1, 1);
+			Assert.Equal(DateTime.MinValue, dates[1]);
+			PointList points = new PointList();
+			points[2] = new Point(1, 2);
+			Assert.Equal(new[] { Point.Empty, Point.Empty, new Point(1, 2) }, points.Array());
+			PointFList pointFs = new PointFList();
+			pointFs[2] = new PointF(1, 2);
+			Assert.Equal(new[] { PointF.Empty, PointF.Empty, new PointF(1, 2) }, pointFs.Array());
+			PointDList pointDs = new PointDList();
+			pointDs[2] = new PointD(1, 2);
+			Assert.Equal(new[] { PointD.Empty, PointD.Empty, new PointD(1, 2) }, pointDs.Array());
+		}
+
+		[Fact]
 		public void NumberComparerComparesBoxesOfTheSameType()
 		{
 			NumberComparer c = new NumberComparer();

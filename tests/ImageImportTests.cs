@@ -191,10 +191,11 @@ namespace Tests
 		[Fact]
 		public void RunCutsInPassesOfThePassDepthOnRowsSpacedByTheDiameter()
 		{
-			using (MainForm form = Inch30("passes.png", 255, "0.5"))
+			using (MainForm form = Inch30("passes.png", 255, "0,5"))
 			{
-				// 0.21 in * 96 = 20 px between rows: rows 0 and 20.
-				Get<TextBox>(form, "txtDiameter").Text = "0.21";
+				// A comma reads as a decimal point, as in the size boxes. 0.21 in * 96 = 20 px
+				// between rows: rows 0 and 20.
+				Get<TextBox>(form, "txtDiameter").Text = "0,21";
 				string[] lines = Ui.Run(form, "passes.nc");
 				// Depth 2 over brightness 1: white cuts to -2, gray 0.4 to -0.8. Each pass clamps
 				// at -0.5, -1, -1.5, -2 and turns round; the last clamps nothing.
@@ -206,6 +207,7 @@ namespace Tests
 
 				// An empty pass field cuts each row in one pass at the full depth.
 				Get<TextBox>(form, "txtPass").Text = "";
+				Get<TextBox>(form, "txtDeep").Text = "2,0";
 				lines = Ui.Run(form, "onepass.nc");
 				Assert.Equal(new[] {
 					"F500 G1 X0.000000 Y0.000000",
@@ -270,7 +272,7 @@ namespace Tests
 			using (MainForm form = Inch30("columns.png", 204, "5"))
 			{
 				// Offsets count in pixels: 10 px is 0.104167 in.
-				Get<TextBox>(form, "txtOffsetX").Text = "10";
+				Get<TextBox>(form, "txtOffsetX").Text = "10,0";
 				Get<TextBox>(form, "txtOffsetY").Text = "0";
 				ComboBox direction = Get<ComboBox>(form, "cmbDirection");
 				direction.SelectedIndex = 1;

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using TORVITRO.Xml;
 using Xunit;
@@ -45,6 +46,49 @@ namespace Tests
 
 			Assert.False(new XmlDocument().LoadFromFile(Setup.File("none.xml")));
 			Assert.False(new XmlDocument().Load("<?xml version='1.0'?><a><b></a>"));
+		}
+
+		[Fact]
+		public void DocumentsReadTheirDeclarationAloneAndKeepEveryCharacter()
+		{
+			// Without a declaration the version stays, whatever the root's attributes.
+			XmlDocument doc = new XmlDocument();
+			Assert.True(doc.Load("<a version='2'>encoding</a>"));
+			Assert.Equal("encoding", doc["a"].GetString());
+			Assert.Equal("1.0", doc.Version);
+			Assert.True(doc.Load("<?xml version=\"1.0\"?><a>encoding</a>"));
+			Assert.Equal("encoding", doc["a"].GetString());
+
+			// A byte-order mark, non-ASCII text and markup characters in values survive a file
+			// round trip.
+			string path = Setup.File("bom.xml");
+			System.IO.File.WriteAllText(path, "<?xml version='1.0' encoding='utf-8'?><a b=\"&amp;'\">\u00e9 &lt;</a>", new UTF8Encoding(true));
+			Assert.True(doc.LoadFromFile(path));
+			doc.SaveToFile(path);
+			XmlDocument read = new XmlDocument();
+			Assert.True(read.LoadFromFile(path));
+			Assert.Equal("\u00e9 <", read["a"].GetString());
+			Assert.Equal("&'", read["a"].Attributes["b"].GetString());
+
+			// The declaration names the encoding that the bytes are written in.
+			Encoding latin = Encoding.GetEncoding("iso-8859-1");
+			read.SaveToFile(path, latin);
+			string text = System.IO.File.ReadAllText(path, latin);
+			Assert.StartsWith("<?xml version='1.0' encoding='iso-8859-1'?>", text);
+			Assert.Contains("<a b='&amp;&apos;'>\u00e9 &lt;</a>", text);
+		}
+
+		[Fact]
+		public void NestedNodesTakeTheirOwnChildrenAndPlainNames()
+		{
+			XmlDocument doc = new XmlDocument();
+			XmlNode inner = doc["r"]["s"];
+			inner.InnerXml = "<t>1</t>";
+			Assert.False(doc.Exists("t"));
+			// With an empty prefix, a new attribute or element takes the local name alone.
+			inner.Attributes["id", ""].Value = "2";
+			inner.Get("b", "");
+			Assert.Equal("<s id='2'><t>1</t><b/></s>", inner.ToString());
 		}
 
 		[Fact]

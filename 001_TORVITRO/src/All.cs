@@ -1063,10 +1063,11 @@ namespace TORVITRO
 				// Writing a shorter text over a longer file would otherwise leave the old tail
 				// behind.
 				System.IO.File.Delete(path);
-				FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
-				byte[] data = encoding.GetBytes(text);
-				fs.Write(data, 0, data.Length);
-				fs.Close();
+				using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
+				{
+					byte[] data = encoding.GetBytes(text);
+					fs.Write(data, 0, data.Length);
+				}
 				return true;
 			}
 			catch
@@ -1082,9 +1083,8 @@ namespace TORVITRO
 				// Deleted first for the same reason as the text overload: OpenOrCreate keeps the
 				// old length.
 				System.IO.File.Delete(path);
-				FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
-				fs.Write(data, 0, data.Length);
-				fs.Close();
+				using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
+					fs.Write(data, 0, data.Length);
 				return true;
 			}
 			catch
@@ -1098,9 +1098,8 @@ namespace TORVITRO
 			{
 				System.IO.File.Delete(path);
 				// Encoding.Default is the system ANSI code page, not 7-bit ASCII.
-				StreamWriter cs = new StreamWriter(path, false, System.Text.Encoding.Default);
-				cs.Write(data);
-				cs.Close();
+				using (StreamWriter cs = new StreamWriter(path, false, System.Text.Encoding.Default))
+					cs.Write(data);
 				return true;
 			}
 			catch
@@ -1135,8 +1134,8 @@ namespace TORVITRO
 		/// <param name="values">O valor (ou valores) a ser exibido</param>
 		public static void Log(params object[] values)
 		{
-			// "hh" is the 12-hour clock with no AM/PM marker, so 01:00 and 13:00 print the same.
-			string v = System.DateTime.Now.ToString("hh:mm:ss : ");
+			// "HH" is the 24-hour clock, so 01:00 and 13:00 print apart.
+			string v = System.DateTime.Now.ToString("HH:mm:ss : ");
 			string arch = Application.Path + "\\" + Application.Title + ".log";
 			FileInfo l = new FileInfo(arch);
 			try
@@ -1224,7 +1223,7 @@ namespace TORVITRO
 			// The most significant bit is printed first.
 			for (int i = 31; i >= 0; i--)
 			{
-				t += ((source & (1 << i)) > 0 ? 1 : 0);
+				t += ((source & (1 << i)) != 0 ? 1 : 0);
 			}
 			Trace("Int(" + source.ToString() + "): " + t);
 		}

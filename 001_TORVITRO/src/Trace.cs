@@ -14,7 +14,7 @@ namespace TORVITRO
 		/// <summary>save error to file</summary>
 		public static void Log(params object[] values)
 		{
-			String error = DateTime.Now.ToString("hh:mm:ss : ");
+			String error = DateTime.Now.ToString("HH:mm:ss : ");
 
 			String path = Application.Path + "\\" + Application.Title + ".log";
 			System.IO.FileInfo fi = new FileInfo(path);

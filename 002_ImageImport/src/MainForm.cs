@@ -162,7 +162,8 @@ namespace ImageImport
 		}
 		
 		void loadFile(string path) {
-			image=(Bitmap)System.Drawing.Image.FromFile(path);
+			// The file is read into memory, so the bitmap does not keep it open.
+			image=(Bitmap)System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(path)));
 			image=image.RemoveIndex();
 			image.Grayscale();
 			rdbCheckedChanged(this,new EventArgs());
@@ -245,8 +246,8 @@ namespace ImageImport
 		#region Event
 		void TxtWidthKeyDown(object sender, KeyEventArgs e) {
 			if(e.KeyCode==Keys.Return) {
+				System.Globalization.CultureInfo old=System.Windows.Forms.Application.CurrentCulture;
 				try {
-					System.Globalization.CultureInfo old=System.Windows.Forms.Application.CurrentCulture;
 					System.Windows.Forms.Application.CurrentCulture=new System.Globalization.CultureInfo("en-US");
 					string ws=txtWidth.Text.Replace(",",".");
 					float ww=float.Parse(ws);
@@ -258,6 +259,7 @@ namespace ImageImport
 					System.Windows.Forms.Application.CurrentCulture=old;
 					updatePicture();
 				} catch(Exception ex) {
+					System.Windows.Forms.Application.CurrentCulture=old;
 					Trace.Line(ex.Message);
 				}
 			}
@@ -265,8 +267,8 @@ namespace ImageImport
 		
 		void TxtHeightKeyDown(object sender, KeyEventArgs e) {
 			if(e.KeyCode==Keys.Return) {
+				System.Globalization.CultureInfo old=System.Windows.Forms.Application.CurrentCulture;
 				try {
-					System.Globalization.CultureInfo old=System.Windows.Forms.Application.CurrentCulture;
 					System.Windows.Forms.Application.CurrentCulture=new System.Globalization.CultureInfo("en-US");
 					string hs=txtHeight.Text.Replace(",",".");
 					float hh=float.Parse(hs);
@@ -276,6 +278,7 @@ namespace ImageImport
 					System.Windows.Forms.Application.CurrentCulture=old;
 					updatePicture();
 				} catch(Exception ex) {
+					System.Windows.Forms.Application.CurrentCulture=old;
 					Trace.Line(ex.Message);
 				}
 			}
@@ -357,7 +360,7 @@ namespace ImageImport
 					// diameter at 96 dpi gives 11 pixels between rows. A diameter below one pixel
 					// is raised to 1 so the rows always advance.
 					int diameter=p;
-					if(txtDiameter.Text!=null && txtDiameter.Text!="") diameter=(int)dots(float.Parse(txtDiameter.Text));
+					if(txtDiameter.Text!=null && txtDiameter.Text!="") diameter=(int)dots(float.Parse(txtDiameter.Text.Replace(",",".")));
 					if(diameter==0) diameter=1;
 					if(p==0) p=1;
 					for(int y=0; y<clone.Height;y++)
@@ -366,13 +369,13 @@ namespace ImageImport
 							if(min>dp) min=dp;
 							if(max<dp) max=dp;
 						}
-					float deep=-float.Parse(txtDeep.Text);
+					float deep=-float.Parse(txtDeep.Text.Replace(",","."));
 					// The brightest pixel maps to the full depth, so no point that is cut goes
 					// deeper than the depth. With a depth of 2 and a max
 					// brightness of 0.8, deep is -2.5, so brightness 0.4 gives Z -1.0. This
 					// assumes at least one pixel has nonzero brightness.
 					deep/=max;
-					try { max=float.Parse(txtPass.Text); } catch { max=float.Parse(txtDeep.Text); }
+					try { max=float.Parse(txtPass.Text.Replace(",",".")); } catch { max=float.Parse(txtDeep.Text.Replace(",",".")); }
 					TORVITRO.File.WriteASCII(fd.FileName,sb.ToString());
 					Bitmap modify=(Bitmap)clone.Clone();
 					picture.Image=modify;
@@ -576,15 +579,15 @@ namespace ImageImport
 			if(rdbMillimeter.Checked) {
 				// The offset is added to the pixel index before conversion, so it counts in
 				// pixels. At 96 dpi, x=96 with offset 0 gives 25.400000 mm or 1.000000 in.
-				float f=(x+(TORVITRO.All.Float(txtOffsetX.Text)))/((float)image.HorizontalResolution/2.54f/10.0f);
+				float f=(x+(TORVITRO.All.Float(txtOffsetX.Text.Replace(",","."))))/((float)image.HorizontalResolution/2.54f/10.0f);
 				return f.ToString("0.000000");
-			} else return ((x+(TORVITRO.All.Float(txtOffsetX.Text)))/(float)image.HorizontalResolution).ToString("0.000000");
+			} else return ((x+(TORVITRO.All.Float(txtOffsetX.Text.Replace(",","."))))/(float)image.HorizontalResolution).ToString("0.000000");
 		}
 		string Y(int y) {
 			if(rdbMillimeter.Checked) {
-				float f=(y+(TORVITRO.All.Float(txtOffsetY.Text)))/((float)image.VerticalResolution/2.54f/10.0f);
+				float f=(y+(TORVITRO.All.Float(txtOffsetY.Text.Replace(",","."))))/((float)image.VerticalResolution/2.54f/10.0f);
 				return f.ToString("0.000000");
-			} else return ((y+(TORVITRO.All.Float(txtOffsetY.Text)))/(float)image.VerticalResolution).ToString("0.000000");		}
+			} else return ((y+(TORVITRO.All.Float(txtOffsetY.Text.Replace(",","."))))/(float)image.VerticalResolution).ToString("0.000000");		}
 		string Z(float z) { return z.ToString("0.000000"); }
 		#endregion
 		

@@ -21,7 +21,7 @@ namespace TORVITRO.Collections
 					// At index Count, DateTime.MinValue is appended and then replaced. Sort is
 					// inherited and does nothing.
 					if ( List.Count <= index )
-						for (int i=index; i >= List.Count; i--)
+						for (int i=List.Count; i <= index; i++)
 							List.Add(DateTime.MinValue);
 		
 					List[index] = value;

@@ -22,7 +22,7 @@ namespace TORVITRO.Collections
                     // The placeholder must be a boxed decimal, because the getter unboxes to
                     // decimal and would throw on an int.
                     if (List.Count <= index)
-                        for (int i = index; i >= List.Count; i--)
+                        for (int i = List.Count; i <= index; i++)
                             List.Add(new Decimal(0));
 
                     List[index] = value;

@@ -22,7 +22,7 @@ namespace TORVITRO.Collections
                     // The placeholder must be a boxed float, because the getter unboxes to float
                     // and would throw on an int.
                     if (List.Count <= index)
-                        for (int i = index; i >= List.Count; i--)
+                        for (int i = List.Count; i <= index; i++)
                             List.Add((float)0);
 
                     List[index] = value;

@@ -23,7 +23,7 @@ namespace TORVITRO.Collections
                     // a boxed int would throw InvalidCastException. Values given to Add must be
                     // longs too.
                     if (List.Count <= index)
-                        for (int i = index; i >= List.Count; i--)
+                        for (int i = List.Count; i <= index; i++)
                             List.Add((long)0);
 
                     List[index] = value;

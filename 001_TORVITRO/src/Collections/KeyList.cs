@@ -95,8 +95,8 @@ namespace TORVITRO.Collections
 		public KeyList Clone()
 		{
 			KeyList no = new KeyList();
-			foreach(object o in keys)
-				no.Add(o,this[o]);
+			for(int r = 0; r < keys.Count; r++)
+				no.Add(keys[r],values[r]);
 
 			return no;
 		}
@@ -212,7 +212,7 @@ namespace TORVITRO.Collections
 				catch(Exception e)
 				{
 					string err = e.Message;
-					Add(key,value);
+					throw;
 				}
 			}
 		}
@@ -306,7 +306,7 @@ namespace TORVITRO.Collections
 		/// <summary>Agrega un numero de elemento con un indice especifico</summary>
 		public void Add(object key, object value, bool unique)
 		{
-			if(unique && keys.IndexOf(key)==-1)
+			if(!unique || keys.IndexOf(key)==-1)
 			{
 				keys.Add(key);
 				int thispos = values.Add(value);
@@ -355,7 +355,7 @@ namespace TORVITRO.Collections
 		public void AddRange(object[] range, bool unique)
 		{
 			foreach(object o in range)
-				Add(o,unique);
+				Add(o,null,unique);
 		}
 
 		/// <summary>Remueve el elemento de la lista por su indice</summary>
@@ -493,7 +493,7 @@ namespace TORVITRO.Collections
 				catch(Exception e)
 				{
 					string err = e.Message;
-					Add(key,(string)value);
+					throw;
 				}
 			}
 		}

@@ -28,7 +28,7 @@ namespace TORVITRO.Collections
                 if (index > -1)
                 {
                     if (List.Count <= index)
-                        for (int i = index; i >= List.Count; i--)
+                        for (int i = List.Count; i <= index; i++)
                             List.Add(0);
 
                     List[index] = value;

@@ -21,7 +21,7 @@ namespace TORVITRO.Collections
 				{
 					// At index Count, PointF.Empty is appended and then replaced.
 					if ( List.Count <= index )
-						for (int i=index; i >= List.Count; i--)
+						for (int i=List.Count; i <= index; i++)
 							List.Add(PointF.Empty);
 		
 					List[index] = value;

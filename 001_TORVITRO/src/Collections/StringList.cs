@@ -30,7 +30,7 @@ namespace TORVITRO.Collections
                 if (index > -1)
                 {
                     if (List.Count <= index)
-                        for (int i = index; i >= List.Count; i--)
+                        for (int i = List.Count; i <= index; i++)
                             List.Add("");
 
                     List[index] = value;

@@ -64,7 +64,8 @@ namespace TORVITRO.Xml
 		/// </summary>
 		public bool Load(string xml)
 		{
-			// Only child elements are cleared; attributes and settings such as Encoding stay.
+			// Only child elements are cleared; attributes and settings such as Culture stay.
+			// Encoding is taken from the declaration, UTF-8 when it names none.
 			elements.Clear();
 			return parseXml(xml);
 		}
@@ -170,7 +171,7 @@ namespace TORVITRO.Xml
 			if((n = elements["xml"]) == null)
             n = elements.Add("xml", XmlNodeType.XmlDeclaration);
             n.Attributes["version"].Value = version;
-			n.Attributes["encoding"].Value = this.encoding.BodyName;
+			n.Attributes["encoding"].Value = encoding.BodyName;
 			if(File.Exists(path)) File.Delete(path);
 			All.WriteFile(path,ToString("\t",true),encoding);
             System.Windows.Forms.Application.CurrentCulture = c;
@@ -181,35 +182,38 @@ namespace TORVITRO.Xml
 		protected override bool parseXml(string value)
 		{
 			string p = value.Trim();
-			if(!p.StartsWith("<")) 
+			if(!p.StartsWith("<", StringComparison.Ordinal)) 
             {
                 // Anything before the first '<', such as a byte-order mark, is cut. The round trip
-                // through ASCII bytes turns each non-ASCII character into '?'.
+                // through UTF-8 bytes keeps non-ASCII characters.
                 p = "<" + All.RightFirstIndex(p, "<");
-                p = Encoding.UTF8.GetString(Encoding.ASCII.GetBytes(p));
+                p = Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(p));
             }
 			// This is the declaration text between the first '<' and the first '>', so the input
-			// must contain '>'.
-			string tag = p.Substring(1,p.IndexOf(">")-1);
-			int i = p.IndexOf("encoding");
+			// must contain '>'. Without a declaration it is empty.
+			string tag = p.StartsWith("<?xml") ? p.Substring(1,p.IndexOf(">")-1) : "";
+			int i = tag.IndexOf("encoding");
 			int l = 0; string enc = "UTF-8";
 			if(i > 0) 
 			{
-				// Skips the 10 characters of encoding=" and measures to the closing quote. The
-				// quote is found in tag, whose indices are one less than in p, which the +1
-				// offsets. For <?xml version="1.0" encoding="utf-8"?>: i = 30, the quote is at tag
-				// index 34, l = 5, giving "utf-8".
-				i += 10; l = tag.IndexOf("\"",i); if(l == -1) l = tag.IndexOf("'",i); l = l - i + 1;
-				enc = p.Substring(i, l);
+				// Skips the 10 characters of encoding=" and measures to the closing quote, within
+				// the declaration. For <?xml version="1.0" encoding="utf-8"?>: i = 29, the quote is
+				// at tag index 34, l = 5, giving "utf-8".
+				i += 10; l = tag.IndexOf("\"",i); if(l == -1) l = tag.IndexOf("'",i); l = l - i;
+				enc = tag.Substring(i, l);
 			}
 			// Names other than UTF-8 go to Encoding.GetEncoding, which throws ArgumentException
 			// for an unknown name.
-			if(enc.ToUpper() != "UTF-8") encoding = Encoding.GetEncoding(enc);
+			encoding = enc.ToUpper() != "UTF-8" ? Encoding.GetEncoding(enc) : Encoding.UTF8;
 			// Skips the 9 characters of version=" and reads up to the next double quote, or to a
-			// single quote when none follows.
-			i = p.IndexOf("version") + 9;
-			l = (p.IndexOf("\"",i)-i)>0?p.IndexOf("\"",i)-i:p.IndexOf("'",i)-i;
-			version = p.Substring(i, l);
+			// single quote when none follows. Without a version the old one stays.
+			i = tag.IndexOf("version");
+			if(i > -1)
+			{
+				i += 9;
+				l = (tag.IndexOf("\"",i)-i)>0?tag.IndexOf("\"",i)-i:tag.IndexOf("'",i)-i;
+				version = tag.Substring(i, l);
+			}
 
             // The declaration is rebuilt here as a ProcessingInstruction. The base parser skips
             // the reader's own XmlDeclaration, so it appears only once.

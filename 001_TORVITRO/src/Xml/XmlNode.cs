@@ -43,7 +43,7 @@ namespace TORVITRO.Xml
 				// LocalName and Prefix are derived from the name here. Setting either one directly
 				// later leaves Name unchanged.
 				localname = All.Right(name,":");
-				if(name != localname) prefix = All.Left(name,":");
+				prefix = name != localname ? All.Left(name,":") : null;
 			}
 		}
 		/// <summary> Returns the local (xml form) name of the current XmlNode.</summary>
@@ -445,7 +445,7 @@ namespace TORVITRO.Xml
 			XmlNode n = elements[localName,prefix];
 			if(n.type == XmlNodeType.None)
 			{
-				n.Name = prefix + ":" + localName;
+				n.Name = All.Is(prefix) ? prefix + ":" + localName : localName;
 				elements.Add(n);
 				n.type = XmlNodeType.Element;
 			}
@@ -492,10 +492,10 @@ namespace TORVITRO.Xml
 							// We have nothing to do here.
 							break;
 						default:
-							// Climbs until the parent's Depth is no greater than the reader depth,
-							// so a node at reader depth k attaches to a parent of Depth k. This
-							// matches the tree only when parsing starts at a node of Depth 0.
-							for(;parent.Depth > xmlTextReader.Depth;parent = parent.Parent);
+							// Climbs until the parent's Depth is no greater than this node's Depth
+							// plus the reader depth, so a node at reader depth k attaches to a
+							// parent k levels below this node.
+							for(;parent.Depth > depth + xmlTextReader.Depth;parent = parent.Parent);
 
 			  
 							XmlNode child = new XmlNode(xmlTextReader.Name, (XmlNodeType)xmlTextReader.NodeType);
@@ -573,7 +573,7 @@ namespace TORVITRO.Xml
                 case XmlNodeType.Attribute:
                     // Attributes take their quote character from the owning document, so
                     // serializing one requires a document.
-                    result += " " + name + "=" + root.QuoteChar + All.String(value) + root.QuoteChar;
+                    result += " " + name + "=" + root.QuoteChar + System.Security.SecurityElement.Escape(All.String(value)) + root.QuoteChar;
                     break;
                 case XmlNodeType.Comment:
                     result += lf + inN + "<!-- " + All.String(value) + " -->";
@@ -586,7 +586,7 @@ namespace TORVITRO.Xml
                     break;
                 case XmlNodeType.Text:
                     if (lineFeed && parent.elements.Count > 1) result += lf + inN;
-                    result += All.String(value);
+                    result += System.Security.SecurityElement.Escape(All.String(value));
                     break;
                 case XmlNodeType.Entity:
                     result += lf + inN + "<!ENTITY " + name + " " + root.QuoteChar + All.String(value) + root.QuoteChar + ">";

@@ -79,7 +79,7 @@ namespace TORVITRO.Xml
 						if(n.LocalName == localName) return n;
 					}
 				}
-				if(this == parent.Attributes) return Add(prefix + ":" + localName,XmlNodeType.Attribute);
+				if(this == parent.Attributes) return Add(All.Is(prefix) ? prefix + ":" + localName : localName,XmlNodeType.Attribute);
 				else return new XmlNode();
 			}
 		}
