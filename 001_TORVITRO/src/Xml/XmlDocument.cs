@@ -197,8 +197,8 @@ namespace TORVITRO.Xml
 			if(i > 0) 
 			{
 				// Skips the 10 characters of encoding=" and measures to the closing quote, within
-				// the declaration. For <?xml version="1.0" encoding="utf-8"?>: i = 29, the quote is
-				// at tag index 34, l = 5, giving "utf-8".
+				// the declaration. For <?xml version="1.0" encoding="utf-8"?>: i = 19 + 10, the
+				// quote is at tag index 34, l = 5, giving "utf-8".
 				i += 10; l = tag.IndexOf("\"",i); if(l == -1) l = tag.IndexOf("'",i); l = l - i;
 				enc = tag.Substring(i, l);
 			}
