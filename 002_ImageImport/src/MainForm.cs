@@ -187,11 +187,11 @@ namespace ImageImport
 				if(rdbMillimeter.Checked) {
 					// The physical size comes from pixel count and DPI. 300 pixels at 96 dpi gives
 					// 79.375 mm or 3.125 in.
-					width=(float)image.Width/((float)image.HorizontalResolution/2.54f/10.0f);
-					height=(float)image.Height/((float)image.VerticalResolution/2.54f/10.0f);
+					width=image.Width/(image.HorizontalResolution/2.54f/10.0f);
+					height=image.Height/(image.VerticalResolution/2.54f/10.0f);
 				} else {
-					width=(float)image.Width/(float)image.HorizontalResolution;
-					height=(float)image.Height/(float)image.VerticalResolution;
+					width=image.Width/image.HorizontalResolution;
+					height=image.Height/image.VerticalResolution;
 				}
 				pwidth=image.Width;
 				pheight=image.Height;
@@ -209,13 +209,13 @@ namespace ImageImport
 				string pp=txtPrecision.Text.Replace(",",".");
 				if(rdbMillimeter.Checked) {
 					// This converts the typed size to pixels. 80 mm at 96 dpi gives 302 pixels.
-					pwidth=(int)(float.Parse(ww)*(float)image.HorizontalResolution/25.4f);
-					pheight=(int)(float.Parse(hh)*(float)image.VerticalResolution/25.4f);
-					precision=(int)(float.Parse(pp)*(float)image.VerticalResolution/25.4f);
+					pwidth=(int)(float.Parse(ww)*image.HorizontalResolution/25.4f);
+					pheight=(int)(float.Parse(hh)*image.VerticalResolution/25.4f);
+					precision=(int)(float.Parse(pp)*image.VerticalResolution/25.4f);
 				} else {
-					pwidth=(int)(float.Parse(ww)*(float)image.HorizontalResolution);
-					pheight=(int)(float.Parse(hh)*(float)image.VerticalResolution);
-					precision=(int)(float.Parse(pp)*(float)image.HorizontalResolution);
+					pwidth=(int)(float.Parse(ww)*image.HorizontalResolution);
+					pheight=(int)(float.Parse(hh)*image.VerticalResolution);
+					precision=(int)(float.Parse(pp)*image.HorizontalResolution);
 				}
 				// A precision below one pixel truncates to 0, for example 0.1 mm at 96 dpi. It is
 				// raised to 1 so the sampling loops always advance.
@@ -249,11 +249,10 @@ namespace ImageImport
 				System.Globalization.CultureInfo old=System.Windows.Forms.Application.CurrentCulture;
 				try {
 					System.Windows.Forms.Application.CurrentCulture=new System.Globalization.CultureInfo("en-US");
-					string ws=txtWidth.Text.Replace(",",".");
-					float ww=float.Parse(ws);
+					float ww=float.Parse(txtWidth.Text.Replace(",","."));
 					// Height follows the image aspect ratio. A width of 80 on a 400×300 image
 					// gives 60.
-					float hh=(float)ww/(float)image.Width*(float)image.Height;
+					float hh=ww/image.Width*image.Height;
 					txtWidth.Text=ww.ToString("0.0000");
 					txtHeight.Text=hh.ToString("0.0000");
 					System.Windows.Forms.Application.CurrentCulture=old;
@@ -270,9 +269,8 @@ namespace ImageImport
 				System.Globalization.CultureInfo old=System.Windows.Forms.Application.CurrentCulture;
 				try {
 					System.Windows.Forms.Application.CurrentCulture=new System.Globalization.CultureInfo("en-US");
-					string hs=txtHeight.Text.Replace(",",".");
-					float hh=float.Parse(hs);
-					float ww=(float)hh/(float)image.Height*(float)image.Width;
+					float hh=float.Parse(txtHeight.Text.Replace(",","."));
+					float ww=hh/image.Height*image.Width;
 					txtWidth.Text=ww.ToString("0.0000");
 					txtHeight.Text=hh.ToString("0.0000");
 					System.Windows.Forms.Application.CurrentCulture=old;
@@ -579,15 +577,13 @@ namespace ImageImport
 			if(rdbMillimeter.Checked) {
 				// The offset is added to the pixel index before conversion, so it counts in
 				// pixels. At 96 dpi, x=96 with offset 0 gives 25.400000 mm or 1.000000 in.
-				float f=(x+(TORVITRO.All.Float(txtOffsetX.Text.Replace(",","."))))/((float)image.HorizontalResolution/2.54f/10.0f);
-				return f.ToString("0.000000");
-			} else return ((x+(TORVITRO.All.Float(txtOffsetX.Text.Replace(",","."))))/(float)image.HorizontalResolution).ToString("0.000000");
+				return ((x+TORVITRO.All.Float(txtOffsetX.Text.Replace(",",".")))/(image.HorizontalResolution/2.54f/10.0f)).ToString("0.000000");
+			} else return ((x+TORVITRO.All.Float(txtOffsetX.Text.Replace(",",".")))/image.HorizontalResolution).ToString("0.000000");
 		}
 		string Y(int y) {
 			if(rdbMillimeter.Checked) {
-				float f=(y+(TORVITRO.All.Float(txtOffsetY.Text.Replace(",","."))))/((float)image.VerticalResolution/2.54f/10.0f);
-				return f.ToString("0.000000");
-			} else return ((y+(TORVITRO.All.Float(txtOffsetY.Text.Replace(",","."))))/(float)image.VerticalResolution).ToString("0.000000");		}
+				return ((y+TORVITRO.All.Float(txtOffsetY.Text.Replace(",",".")))/(image.VerticalResolution/2.54f/10.0f)).ToString("0.000000");
+			} else return ((y+TORVITRO.All.Float(txtOffsetY.Text.Replace(",",".")))/image.VerticalResolution).ToString("0.000000");		}
 		string Z(float z) { return z.ToString("0.000000"); }
 		#endregion
 		
@@ -596,15 +592,15 @@ namespace ImageImport
 		}
 		
 		void btnWebClick(object sender, EventArgs e) {
-			string lang="http://www.cadtools.example/index.php?lang=";
+			string url="http://www.cadtools.example/index.php?lang=";
 			// Only French gets its own page code; every other language uses the English one.
 			switch(country.Name) {
-				case("Français"): lang+="fr"; break;
-				case("English"): lang+="en"; break;
-				case("Español"): lang+="en"; break;
-				default: lang+="en"; break;
+				case("Français"): url+="fr"; break;
+				case("English"): url+="en"; break;
+				case("Español"): url+="en"; break;
+				default: url+="en"; break;
 			}
-			System.Diagnostics.Process.Start(lang);
+			System.Diagnostics.Process.Start(url);
 		}
 	}
 }
