@@ -695,7 +695,7 @@ namespace TORVITRO
 		}
 		public static long Long(object value)
 		{
-			if (value == null) return (long)0;
+			if (value == null) return 0;
 			if (value is long) return ((long)value);
 			try
 			{
@@ -726,7 +726,7 @@ namespace TORVITRO
 			// Convert.ToSingle parses it with that culture. The three-argument overload skips this
 			// rewrite and parses with the culture it is given.
 			if (value is string) value = (value as string).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);            
-			if (value == null) return (float)0;
+			if (value == null) return 0;
 			if (value is float) return ((float)value);
 			try
 			{                
@@ -734,7 +734,7 @@ namespace TORVITRO
 			}
 			catch
 			{
-				return (float)0;
+				return 0;
 			}
 		}
 		public static float Float(object value, float defaultValue)

@@ -109,16 +109,16 @@ namespace TORVITRO
             // className, or construction throws. The type needs a public parameterless
             // constructor. Only a thrown exception sets Error, and a later success does not clear
             // it.
-            object ins = null;
-            System.Type tip = null;
+            object instance = null;
+            System.Type type = null;
             try
             {
-                Assembly m_Assembly = Assembly.LoadFrom(file);
-                if (m_Assembly != null)
-                    tip = m_Assembly.GetType(className);
+                Assembly assembly = Assembly.LoadFrom(file);
+                if (assembly != null)
+                    type = assembly.GetType(className);
 
-                if (tip != null)
-                    ins = Activator.CreateInstance(tip);
+                if (type != null)
+                    instance = Activator.CreateInstance(type);
 
             }
             catch (Exception e)
@@ -126,7 +126,7 @@ namespace TORVITRO
                 All.Trace(e.Message);
                 Error=e.Message;
             }
-            return ins;
+            return instance;
         }
     }
 }

@@ -94,11 +94,11 @@ namespace TORVITRO.Collections
 
 		public KeyList Clone()
 		{
-			KeyList no = new KeyList();
+			KeyList clone = new KeyList();
 			for(int r = 0; r < keys.Count; r++)
-				no.Add(keys[r],values[r]);
+				clone.Add(keys[r],values[r]);
 
-			return no;
+			return clone;
 		}
 
 		public int Count

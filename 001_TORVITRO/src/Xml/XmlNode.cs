@@ -557,16 +557,16 @@ namespace TORVITRO.Xml
             string result = "";
             // The document node adds no line breaks of its own; only its children do.
             string lf = lineFeed && type != XmlNodeType.Document ? "\r\n" : "";
-            string inN = "";
+            string indent = "";
             // Pumps window messages once per node. Serializing a large tree keeps the UI
             // responsive, but handlers can run partway through.
             Timer.DoEvents();
-            for (int i = 0; i < Depth; i++) inN += tab;
+            for (int i = 0; i < Depth; i++) indent += tab;
             switch (type)
             {
                 case XmlNodeType.ProcessingInstruction:
                 case XmlNodeType.XmlDeclaration:
-                    result += inN + "<?" + name;
+                    result += indent + "<?" + name;
                     foreach (XmlNode n in attributes) result += n.ToString("", lineFeed);
                     result += "?>";
                     break;
@@ -576,28 +576,28 @@ namespace TORVITRO.Xml
                     result += " " + name + "=" + root.QuoteChar + System.Security.SecurityElement.Escape(All.String(value)) + root.QuoteChar;
                     break;
                 case XmlNodeType.Comment:
-                    result += lf + inN + "<!-- " + All.String(value) + " -->";
+                    result += lf + indent + "<!-- " + All.String(value) + " -->";
                     break;
                 case XmlNodeType.CDATA:
                     // Text or CDATA goes on its own line only among several children. A sole text
                     // child stays inline, as in <a>x</a>.
-                    if (lineFeed && parent.elements.Count > 1) result += lf + inN;
+                    if (lineFeed && parent.elements.Count > 1) result += lf + indent;
                     result += "<![CDATA[" + All.String(value) + "]]>";
                     break;
                 case XmlNodeType.Text:
-                    if (lineFeed && parent.elements.Count > 1) result += lf + inN;
+                    if (lineFeed && parent.elements.Count > 1) result += lf + indent;
                     result += System.Security.SecurityElement.Escape(All.String(value));
                     break;
                 case XmlNodeType.Entity:
-                    result += lf + inN + "<!ENTITY " + name + " " + root.QuoteChar + All.String(value) + root.QuoteChar + ">";
+                    result += lf + indent + "<!ENTITY " + name + " " + root.QuoteChar + All.String(value) + root.QuoteChar + ">";
                     break;
                 case XmlNodeType.DocumentType:
-                    result += lf + inN + "<!DOCTYPE " + name + " [";
+                    result += lf + indent + "<!DOCTYPE " + name + " [";
                     foreach (XmlNode n in elements) result += n.ToString(tab, lineFeed, Depth + 1);
-                    result += inN + "]>";
+                    result += indent + "]>";
                     break;
                 case XmlNodeType.Element:
-                    result += lf + inN + "<" + name;
+                    result += lf + indent + "<" + name;
                     foreach (XmlNode n in attributes) result += n.ToString(tab, lineFeed, Depth + 1);
                     // A childless element is self-closed even when it has attributes: <a b='1'/>.
                     if (elements.Count == 0) result += "/>";
@@ -607,7 +607,7 @@ namespace TORVITRO.Xml
                         foreach (XmlNode n in elements) result += n.ToString(tab, lineFeed, Depth + 1);
                         // The closing tag gets its own line unless the element's only child is
                         // Text or CDATA.
-                        if (lineFeed && (elements.Count != 1 || elements[0].Type != XmlNodeType.Text && elements[0].Type != XmlNodeType.CDATA)) result += lf + inN;
+                        if (lineFeed && (elements.Count != 1 || elements[0].Type != XmlNodeType.Text && elements[0].Type != XmlNodeType.CDATA)) result += lf + indent;
                         result += "</" + name + ">";
                     }
                     break;
