@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>KeyList and KeyStringList (L11), the typed lists and NumberComparer (L12).</summary>
+	/// <summary>KeyList and KeyStringList, the typed lists and NumberComparer.</summary>
 	public class CollectionTests
 	{
 		[Fact]

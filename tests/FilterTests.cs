@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The Bitmap filters of TORVITRO.Drawing (L18), on tiny bitmaps.</summary>
+	/// <summary>The Bitmap filters of TORVITRO.Drawing, on tiny bitmaps.</summary>
 	public class FilterTests
 	{
 		static Bitmap Row(params int[] grays)

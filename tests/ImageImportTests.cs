@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The jobs of ImageImport (A1 to A9), driven through MainForm as a user drives it. Sizes are
+	/// What ImageImport does, driven through MainForm as a user drives it. Sizes are
 	/// in pixels at 96 dpi: 1 in is 96 px, 1 mm is 96 / 25.4 = 3.7795 px.
 	/// </summary>
 	public class ImageImportTests

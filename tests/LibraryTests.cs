@@ -10,7 +10,10 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The TORVITRO jobs L3 to L17 but L11 and L12.</summary>
+	/// <summary>
+	/// TORVITRO outside its XML, collections and filters: languages, paths, conversions, strings,
+	/// files, log, cypher, random numbers, resources, waiting and colours.
+	/// </summary>
 	public class LibraryTests
 	{
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>TORVITRO.Xml: documents, nodes, collections (L1) and IniXml (L2).</summary>
+	/// <summary>TORVITRO.Xml: documents, nodes, collections and IniXml.</summary>
 	public class XmlTests
 	{
 		[Fact]
