@@ -583,7 +583,8 @@ namespace ImageImport
 		string Y(int y) {
 			if(rdbMillimeter.Checked) {
 				return ((y+TORVITRO.All.Float(txtOffsetY.Text.Replace(",",".")))/(image.VerticalResolution/2.54f/10.0f)).ToString("0.000000");
-			} else return ((y+TORVITRO.All.Float(txtOffsetY.Text.Replace(",",".")))/image.VerticalResolution).ToString("0.000000");		}
+			} else return ((y+TORVITRO.All.Float(txtOffsetY.Text.Replace(",",".")))/image.VerticalResolution).ToString("0.000000");
+		}
 		string Z(float z) { return z.ToString("0.000000"); }
 		#endregion
 		
